@@ -5,7 +5,7 @@ namespace DALFactory
     /// <summary>
     /// 数据缓存类。
     /// </summary>
-    public class DataCache
+    public partial class DataCache
     {
         /// <summary>
         /// 设置数据缓存

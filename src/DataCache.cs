@@ -3,7 +3,7 @@ using System.Web.Caching;
 
 namespace DALFactory
 {
-    public class DataCache
+    public partial class DataCache
     {
         /// <summary>
         /// Returns null when nothing is stored under the key, which the factories treat as not yet

@@ -1,0 +1,52 @@
+namespace SQLServerImp
+{
+    // The SQL Server data-access classes that DataAccess always creates from this layer.
+    public class PLGameUserSaleManage { }
+    public class PLOperationLog { }
+    public class PLProductManage { }
+    public class PLRecordDataManage { }
+    public class SaleDataAnalyse { }
+    public class SaleGameUserManage { }
+    public class SaleProductPriceSet { }
+    public class SaleWebsiteManage { }
+    public class StockChannelManage { }
+    public class StockDataAnalyse { }
+    public class StockOrderManage { }
+    public class StockProductManage { }
+    public class StockVictualerManage { }
+    public class SysGameAndServer { }
+    public class SysOperateLogInfo { }
+    public class SysStorageManage { }
+    public class SystemBaseSet { }
+    public class SystemEmailManage { }
+    public class SystemUserManage { }
+    public class SysWebsiteBaseSet { }
+    public class VictualerBackManage { }
+    public class WorkRoomManage { }
+    public class Mission { }
+    public class Report { }
+    public class SaleB2BManage { }
+    public class ItemSaleManage { }
+    public class DealerInfoManage { }
+    public class AccountManage { }
+    public class GameAutoBuyManage { }
+    public class CRMManage { }
+    public class AccountIndexManage { }
+    public class AccountRecordDataManage { }
+    public class GoldBudgetManage { }
+    public class PLBudgetManager { }
+    public class CRMSaleDataAnalysis { }
+    public class PlayerStatusManage { }
+    public class SearchAccountManage { }
+    public class WebSiteGuestManage { }
+    public class GameAdvertisingManage { }
+    public class EmailServiceManage { }
+    public class PeerWebSiteManage { }
+    public class PeerSiteSaleInfoManage { }
+    public class SaleGoldPriceSet { }
+    public class PLCouponManage { }
+    public class SalePriceConfigManage { }
+    public class SystemStatistics { }
+    public class GoldSaleStockConfigManage { }
+    public class StorageHandleManage { }
+}
