@@ -130,11 +130,11 @@ namespace DALFactory
 						Instance = new MySqlDAL(DBAccount,UserID,PassWord,UserIP,IsConfig);
 						break;
 
-					// An unknown database type is logged but not thrown, so the caller gets a null
-					// instance with a null ErrMessage.
+					// An unknown database type is logged and thrown, so the caller gets a null
+					// instance with the type in ErrMessage.
 					default:
 						ConfigTool.WinEventLog.SaveLog("数据库类型不正确:",EventLogEntryType.Error,null);
-						break;
+						throw new Exception("数据库类型不正确:"+DatabaseType);
 				}
 				return Instance;
 			}

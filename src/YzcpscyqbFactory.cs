@@ -22,8 +22,10 @@ namespace DALFactory
                     objType = Assembly.Load(ClassNamespace).CreateInstance(ClassFullName);
                     DataCache.SetCache(ClassFullName, objType);
                 }
-                catch
-                { }
+                catch (System.Exception ex)
+                {
+                    ConfigTool.WinEventLog.SaveLog("创建数据访问类" + ClassFullName + "的实例时出错:" + ex.Message, System.Diagnostics.EventLogEntryType.Error, null);
+                }
             }
             return (EVLALIO.IDAL.IYzcpscyqbAccess)objType;
         }

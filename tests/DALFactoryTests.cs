@@ -140,7 +140,11 @@ namespace DALFactory.Tests
         {
             Assert.Equal("jdsbb evlalio_yzcpcz evlalio_yzcplx evlalio_yzcpsbjl evlalio_yzcpscyqb same",
                 Configured.Run(Host.CreateEvlalioTwice));
+            int logged = LogEntries().Length;
             Assert.Equal("null null null null null same", Misconfigured.Run(Host.CreateEvlalioTwice));
+            string[] entries = LogEntries();
+            Assert.Equal(logged + 10, entries.Length);
+            Assert.Contains(entries, e => e.Contains("IDAL.evlalio_yzcpscyqb"));
         }
 
         [Fact]
@@ -181,9 +185,9 @@ namespace DALFactory.Tests
             Assert.Null(Factory.CreateInstance("NoSuchDB", "user", "password", "127.0.0.1", out error));
             Assert.Contains("NoSuchDB", error);
             Assert.Null(MisconfiguredFactory.CreateInstance("OddDB", "user", "password", "127.0.0.1", out error));
-            Assert.Null(error);
+            Assert.Equal("数据库类型不正确:7", error);
             string[] entries = LogEntries();
-            Assert.Equal(logged + 2, entries.Length);
+            Assert.Equal(logged + 3, entries.Length);
             Assert.Contains(entries, e => e.Contains("NoSuchDB"));
             Assert.Contains(entries, e => e.Contains("数据库类型不正确:"));
         }
