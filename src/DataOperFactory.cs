@@ -130,10 +130,9 @@ namespace DALFactory
 						Instance = new MySqlDAL(DBAccount,UserID,PassWord,UserIP,IsConfig);
 						break;
 
-					// An unknown database type is logged and thrown, so the caller gets a null
-					// instance with the type in ErrMessage.
+					// An unknown database type is thrown; the catch below logs it, and the caller gets a
+					// null instance with the type in ErrMessage.
 					default:
-						ConfigTool.WinEventLog.SaveLog("数据库类型不正确:",EventLogEntryType.Error,null);
 						throw new Exception("数据库类型不正确:"+DatabaseType);
 				}
 				return Instance;

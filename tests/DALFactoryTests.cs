@@ -187,7 +187,7 @@ namespace DALFactory.Tests
             Assert.Null(MisconfiguredFactory.CreateInstance("OddDB", "user", "password", "127.0.0.1", out error));
             Assert.Equal("数据库类型不正确:7", error);
             string[] entries = LogEntries();
-            Assert.Equal(logged + 3, entries.Length);
+            Assert.Equal(logged + 2, entries.Length);
             Assert.Contains(entries, e => e.Contains("NoSuchDB"));
             Assert.Contains(entries, e => e.Contains("数据库类型不正确:"));
         }
