@@ -31,11 +31,11 @@ namespace DALFactory
             // value of "SQLServerDAL" asks for type "SQLServerDAL.GameUserBackManage" in assembly
             // "SQLServerDAL". A swapped database layer must keep the same class names under its
             // own root namespace.
-            string ClassNamespace = strPath + ".GameUserBackManage";
+            string ClassFullName = strPath + ".GameUserBackManage";
             // Assembly.Load is called again on every request. It throws if the configured assembly
             // cannot be found. CreateInstance returns null, and does not throw, when the type name
             // is not found in the assembly, and it needs a public parameterless constructor.
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             // A missing type comes back as null, so the caller gets null rather than an exception.
             // A type that exists but does not implement IDAL.IGameUserBackManage fails here with
             // InvalidCastException.
@@ -76,8 +76,8 @@ namespace DALFactory
             // Uses the same naming rule as GameUserBackManage. The configured assembly must expose
             // "<assembly name>.PLWebSiteManage" implementing IDAL.IPLWebSiteManage, or the result
             // is null or the cast throws.
-            string ClassNamespace = strPath + ".PLWebSiteManage";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".PLWebSiteManage";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.IPLWebSiteManage)objType;
         }
 
@@ -88,8 +88,8 @@ namespace DALFactory
         {
             // Uses the same naming rule. The type "<assembly name>.PLWorkRoomManage" must
             // implement IDAL.IPLWorkRoomManage.
-            string ClassNamespace = strPath + ".PLWorkRoomManage";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".PLWorkRoomManage";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.IPLWorkRoomManage)objType;
         }
 
@@ -141,8 +141,8 @@ namespace DALFactory
             // Uses the same naming rule. The type "<assembly name>.StockchannelBackManage" must
             // implement IDAL.IStockchannelBackManage. The lowercase "c" in "channel" is part of
             // the type name that is looked up, and the lookup is case-sensitive.
-            string ClassNamespace = strPath + ".StockchannelBackManage";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".StockchannelBackManage";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.IStockchannelBackManage)objType;
         }
 
@@ -195,8 +195,8 @@ namespace DALFactory
         {
             // Uses the same naming rule. The type "<assembly name>.StockWebsiteManage" must
             // implement IDAL.IStockWebsiteManage.
-            string ClassNamespace = strPath + ".StockWebsiteManage";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".StockWebsiteManage";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.IStockWebsiteManage)objType;
         }
 
@@ -351,8 +351,8 @@ namespace DALFactory
             // Here the looked-up class name, "CRMManageGroup", differs from both the method name
             // and the interface name. A replacement layer must use "CRMManageGroup" and implement
             // IDAL.IManageGroupInfo.
-            string ClassNamespace = strPath + ".CRMManageGroup";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".CRMManageGroup";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.IManageGroupInfo)objType;
         }
 
@@ -363,8 +363,8 @@ namespace DALFactory
         {
             // Uses the same naming rule. The type "<assembly name>.CRMOrderInfoManage" must
             // implement IDAL.ICRMOrderInfoManage.
-            string ClassNamespace = strPath + ".CRMOrderInfoManage";
-            object objType = Assembly.Load(strPath).CreateInstance(ClassNamespace);
+            string ClassFullName = strPath + ".CRMOrderInfoManage";
+            object objType = Assembly.Load(strPath).CreateInstance(ClassFullName);
             return (IDAL.ICRMOrderInfoManage)objType;
         }
 
